@@ -330,7 +330,7 @@ namespace AnyWallpaper
 				// Look for new versions
 				ProductInfo pi = UpdateChecker.Check(
 					VerInfo.Version, 
-					"http://www.wallpaper-vendor.example/update/anywall.xml");
+					AppUtils.UPDATE_URL);
 				if (pi == null) {
 					// We're up to date!
 					MsgBox.Info(StringRes.S_INFO_NO_NEW_VERSION);
@@ -338,7 +338,7 @@ namespace AnyWallpaper
 					// New version available
 					if (MsgBox.Query(StringRes.S_INFO_NEW_VERSION, pi.Version, pi.Date)) {
 						// Jump to web page
-						CommUtils.OpenWebPage("http://www.wallpaper-vendor.example/anywall.php");
+						CommUtils.OpenWebPage(AppUtils.PRODUCT_URL);
 					}
 				}
 			} catch (WebException) {
@@ -380,13 +380,13 @@ namespace AnyWallpaper
 				StringRes.S_ABOUT_BUTTON_OK,
 				StringRes.S_ABOUT_BUTTON_CREDITS,
 				StringRes.S_ABOUT_BUTTON_ABOUT);
-			ab.FillCredits("Alex Sample;Jordan Example;Robin Placeholder;Casey Demo;Taylor Tester;Morgan Mock;Jamie Dummy;Riley Fictive;Quinn Model;Avery Pattern;Drew Specimen;Sky Template;Reese Proto;Parker Stub;Rowan Draft;Emery Sketch;Finley Outline;Harper Trial");
+			ab.FillCredits(AppUtils.CREDITS);
 			ab.Version = VerInfo.Version;
 			ab.Date = VerInfo.Date;
 			ab.Copyright = VerInfo.Copyright;
-			ab.WebsiteText = "http://www.wallpaper-vendor.example/";
-			ab.WebsiteURL = "http://www.wallpaper-vendor.example/";
-			ab.DonationURL = "http://www.wallpaper-vendor.example/donate.php";
+			ab.WebsiteText = AppUtils.HOME_URL;
+			ab.WebsiteURL = AppUtils.HOME_URL;
+			ab.DonationURL = AppUtils.DONATION_URL;
 			ab.Logo = Resources.BMP_LOGO;
 			ab.ShowDialog();
 		}
@@ -400,13 +400,13 @@ namespace AnyWallpaper
 		// Manual link
 		private void toolStripMenuItemManual_Click(object sender, EventArgs e)
 		{
-			CommUtils.OpenWebPage("http://www.wallpaper-vendor.example/emanual/anywall/index.htm");
+			CommUtils.OpenWebPage(AppUtils.MANUAL_URL);
 		}
 		
 		// Email me
 		private void toolStripMenuItemEmail_Click(object sender, EventArgs e)
 		{
-			CommUtils.OpenWebPage("http://www.wallpaper-vendor.example/contact.php");
+			CommUtils.OpenWebPage(AppUtils.EMAIL_URL);
 		}
 
 		// Restore the main window on message 37269. Intercepting the WM_QUERYENDSESSION message
@@ -436,19 +436,19 @@ namespace AnyWallpaper
 		// Visit my site
 		private void buttonWebsite_Click(object sender, EventArgs e)
 		{
-			CommUtils.OpenWebPage("http://www.wallpaper-vendor.example/");
+			CommUtils.OpenWebPage(AppUtils.HOME_URL);
 		}
 		
 		// Visit my site
 		private void toolStripMenuItemWebsite_Click(object sender, EventArgs e)
 		{
-			CommUtils.OpenWebPage("http://www.wallpaper-vendor.example/");
+			CommUtils.OpenWebPage(AppUtils.HOME_URL);
 		}
 		
 		// Online version of the user manual
 		private void buttonHelp_Click(object sender, EventArgs e)
 		{
-			CommUtils.OpenWebPage("http://www.wallpaper-vendor.example/emanual/anywall/index.htm");
+			CommUtils.OpenWebPage(AppUtils.MANUAL_URL);
 		}
 		
 		// Check for a new day
@@ -508,7 +508,7 @@ namespace AnyWallpaper
 		// Support Us button
 		private void pictureBoxDonation_Click(object sender, System.EventArgs e)
 		{
-			CommUtils.OpenWebPage("http://www.wallpaper-vendor.example/donate.php");
+			CommUtils.OpenWebPage(AppUtils.DONATION_URL);
 		}
 
 		// Last wallpaper info
@@ -530,9 +530,9 @@ namespace AnyWallpaper
 				StringRes.S_LANG_TEXT,
 				StringRes.S_LANG_BUTTON_OK,
 				StringRes.S_LANG_LINKLABEL_TRANSLATE);
-			lb.HelpTranslateURL = "http://www.wallpaper-vendor.example/translate.php";
+			lb.HelpTranslateURL = AppUtils.TRANSLATE_URL;
 			for (int i = 0; i < MultiLang.LanguageCount; i++) {
-				lb.AddLanguageDisplayName(MultiLang.GetDisplayName(i));
+				lb.AddLanguageDisplayName(MultiLang.GetNativeName(i));
 			}
 			// Display names were added in MultiLang index order, so the selected position maps
 			// straight back through GetLanguageCode.

@@ -13,6 +13,40 @@ namespace AnyUtilsLib
         public ResNotFoundException(string resName) : base("Resource \"" + resName + "\" is not found.") { }
     }
 
+    /// <summary>
+    /// A key and value that XmlSerializer can read back; System.Collections.Generic.KeyValuePair's
+    /// are read-only. Declared in this namespace, it is the one this file's KeyValuePair names.
+    /// </summary>
+    public class KeyValuePair<TKey, TValue>
+    {
+        private TKey key;
+        public TKey Key { get { return key; } set { key = value; } }
+
+        private TValue value;
+        public TValue Value { get { return value; } set { this.value = value; } }
+
+        public KeyValuePair() { }
+
+        public KeyValuePair(TKey key, TValue value)
+        {
+            this.key = key;
+            this.value = value;
+        }
+    }
+
+    /// <summary>
+    /// A language's font by name and size; System.Drawing.Font has no parameterless constructor
+    /// for XmlSerializer. Declared in this namespace, it is the one this file's Font names.
+    /// </summary>
+    public class Font
+    {
+        private string name;
+        public string Name { get { return name; } set { name = value; } }
+
+        private float size;
+        public float Size { get { return size; } set { size = value; } }
+    }
+
     [XmlRoot("Language_Resource")]
     public class LangRes
     {
@@ -56,6 +90,7 @@ namespace AnyUtilsLib
         private static LangRes langRes;
         private static bool initialized = false;
         private static string[] codes;
+        private static int curLanguage = -1;
 
         public static bool Initialized { get { return initialized; } }
 
@@ -68,6 +103,11 @@ namespace AnyUtilsLib
         {
             macros.Add(new KeyValuePair<string, string>(key, value));
         }
+
+        /// <summary>
+        /// The index, in GetLanguageCode order, of the language that Initialize loaded; -1 for none.
+        /// </summary>
+        public static int CurLanguage { get { return curLanguage; } }
 
         public static int LanguageCount { get { return codes.Length; } }
 
@@ -106,10 +146,12 @@ namespace AnyUtilsLib
                 // GetFont.
                 langRes = (LangRes)ObjectPersist.ReadConfig(typeof(LangRes), languageDir + languageCode + ".xml");
                 initialized = true;
+                curLanguage = Array.FindIndex(codes, code => code.ToUpper() == languageCode.ToUpper());
             }
             catch
             {
                 initialized = false;
+                curLanguage = -1;
             }
         }
 
@@ -127,6 +169,32 @@ namespace AnyUtilsLib
         public static Font GetFont()
         {
             return langRes.Font;
+        }
+
+        /// <summary>
+        /// Gives every child control that shows text the resource FORMNAME_CONTROLNAME, the form's
+        /// caption the resource FORMNAME when translateCaption is set, and the form the language's
+        /// font where the language names one.
+        /// </summary>
+        public static void TranslateForm(Form form, bool translateCaption)
+        {
+            string formName = form.Name.ToUpper();
+            if (translateCaption) form.Text = GetResource(formName);
+            Font font = GetFont();
+            if (font != null) form.Font = new System.Drawing.Font(font.Name, font.Size);
+            TranslateControls(form.Controls, formName + "_");
+        }
+
+        private static void TranslateControls(Control.ControlCollection controls, string prefix)
+        {
+            foreach (Control control in controls)
+            {
+                if ((control is Label || control is ButtonBase || control is GroupBox) && control.Text != "")
+                {
+                    control.Text = GetResource(prefix + control.Name.ToUpper());
+                }
+                TranslateControls(control.Controls, prefix);
+            }
         }
 
         public static string GetResource(string resName)

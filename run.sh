@@ -1,0 +1,15 @@
+#!/usr/bin/env bash
+# Starts the program under Mono with the stand-ins of stubs/: bash run.sh [hide]
+set -e
+cd "$(dirname "$0")"
+source stubs/env.sh
+EXE=001_AnyWallpaper/bin/Debug/net48/AnyWallpaper.exe
+if [ ! -f "$EXE" ] || [ -n "$(find 001_AnyWallpaper 002_AnyUtilsLib -newer "$EXE" -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -1)" ]; then
+	dotnet build 001_AnyWallpaper/AnyWallpaper.csproj
+fi
+PORT=${UPDATE_PORT:-8765}
+python3 stubs/update_server.py "$PORT" &
+SERVER=$!
+trap 'kill $SERVER' EXIT
+export http_proxy="http://127.0.0.1:$PORT"
+mono "$EXE" "$@"
