@@ -102,6 +102,36 @@ namespace AnyWallpaper.Tests
 		}
 
 		[Fact]
+		public void LanguageBoxListsTheLanguagesWithTheCurrentOneSelected()
+		{
+			MultiLang.Initialize(LangDir, "ENU");
+			Settings.LoadDefault();
+			Settings.ChangeFrequency = AppUtils.CHANGE_DISABLE;
+			LangBox shown = null;
+			EventHandler idle = (s, e) => {
+				foreach (Form open in Application.OpenForms)
+					if (open is LangBox && shown == null)
+						shown = (LangBox)open;
+				if (shown != null)
+					shown.DialogResult = DialogResult.Cancel;
+			};
+			Application.Idle += idle;
+			try {
+				using (FormMain form = new FormMain()) {
+					form.Show();
+					((Button)form.Controls["buttonLanguages"]).PerformClick();
+				}
+			}
+			finally {
+				Application.Idle -= idle;
+			}
+			ListBox list = (ListBox)shown.Controls["listBoxLanguages"];
+			Assert.Equal(MultiLang.LanguageCount, list.Items.Count);
+			Assert.Equal(MultiLang.GetNativeName(MultiLang.CurLanguage), list.SelectedItem);
+			Assert.True(shown.Controls["buttonOk"].Enabled);
+		}
+
+		[Fact]
 		public void AboutBoxCreditsReplaceTheAboutTextAndSwitchBack()
 		{
 			using (AboutBox about = new AboutBox()) {

@@ -64,6 +64,12 @@ namespace AnyWallpaper.Tests
 				Assert.True(list.Items[0].Checked);
 				Assert.Equal(StringRes.S_NO, list.Items[0].SubItems[1].Text);
 				Assert.Equal(12, ((Button)form.Controls["buttonOptions"]).ImageList.Images.Count);
+
+				// Closing hides the window to the tray, with the balloon the first time.
+				form.Show();
+				form.Close();
+				Assert.False(form.Visible);
+				Assert.False(Settings.FirstMinimize);
 			}
 		}
 
