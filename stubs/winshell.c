@@ -40,7 +40,10 @@ int SystemParametersInfoA(unsigned int action, unsigned int param, const char *v
 	return 1;
 }
 
+/* Laid out as Windows lays it out: packed to one byte in 32-bit processes only. */
+#ifndef __LP64__
 #pragma pack(push, 1)
+#endif
 typedef struct {
 	void *hwnd;
 	unsigned int wFunc;
@@ -51,7 +54,9 @@ typedef struct {
 	void *hNameMappings;
 	const char *lpszProgressTitle;
 } SHFILEOPSTRUCTA;
+#ifndef __LP64__
 #pragma pack(pop)
+#endif
 
 /* Moves one file; across file systems by copying and removing it. */
 static int move_file(const char *from, const char *to)

@@ -7,7 +7,7 @@ namespace AnyWallpaper {
 		[DllImport("shell32.dll", CharSet=CharSet.Auto)]
 		static extern int SHFileOperation(ref SHFILEOPSTRUCT FileOp);
 
-		[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Auto, Pack=1)]
+		[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Auto)]
 		struct SHFILEOPSTRUCT
 		{
 			public IntPtr	hwnd;

@@ -50,11 +50,20 @@ namespace AnyUtilsLib
          {
             throw new InstanceException("InformFirstInstance()");
          }
-         // read
+         // read; until the first copy has written its handle there is nothing to signal
+         if ( !File.Exists(storeFilename) )
+         {
+            return;
+         }
          StreamReader file = File.OpenText(storeFilename);
          string callbackIntString = file.ReadLine();
          file.Close();
-         IntPtr callbackHandle = new IntPtr(Int32.Parse(callbackIntString));
+         int callbackInt;
+         if ( !Int32.TryParse(callbackIntString, out callbackInt) )
+         {
+            return;
+         }
+         IntPtr callbackHandle = new IntPtr(callbackInt);
          HandleRef callbackHandleRef = new HandleRef(null, callbackHandle);
          // SendMessage blocks until the first copy's window procedure handles WM_RESTORE_APP.
          SendMessage(callbackHandleRef, WM_RESTORE_APP, new IntPtr(0), new IntPtr(0));
