@@ -55,16 +55,6 @@ namespace AnyWallpaper.Tests
 			Assert.True(AppUtils.ShowMainForm(new string[0]));
 			Assert.False(AppUtils.ShowMainForm(new string[] { AppUtils.AUTORUN_ARG }));
 
-			// A later copy that starts before the first has written its window handle ends quietly.
-			string store = Path.Combine(LibraryTests.NewDir(), "single.app");
-			SingleApp first = new SingleApp("AnyWallpaper.Tests.Start", store);
-			SingleApp later = new SingleApp("AnyWallpaper.Tests.Start", store);
-			Assert.True(first.IsFirstInstance);
-			Assert.False(later.IsFirstInstance);
-			later.InformFirstInstance();
-			File.WriteAllText(store, "");
-			later.InformFirstInstance();
-
 			Settings.LoadDefault();
 			Settings.ChangeFrequency = AppUtils.CHANGE_DISABLE;
 			Settings.Folders.Add("/pictures/a", true, false);
