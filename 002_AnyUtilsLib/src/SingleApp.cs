@@ -39,7 +39,7 @@ namespace AnyUtilsLib
          }
          StreamWriter file = File.CreateText(storeFilename);
          // The handle is written as a 32-bit decimal string, which InformFirstInstance parses back
-         // with Int32.Parse.
+         // with Int32.TryParse.
          file.Write(callbackHandle.ToInt32());
          file.Close();
       }
