@@ -99,12 +99,12 @@ namespace AnyWallpaper
 			// This will load and apply all of the settings, but it doesn't run the actual program. This
 			// must be done programmatically from now on
 			core = new Core(this);
-			// ChangeFrequency 0 changes only here, since UpdateTimers enables timerChanger only
-			// for 1 and timerPoll only for 2.
-			if (Settings.ChangeFrequency == 0 || Settings.ChangeFrequency == 1) {
+			// CHANGE_START changes only here, since UpdateTimers enables timerChanger only for
+			// CHANGE_TIME and timerPoll only for CHANGE_DAY.
+			if (Settings.ChangeFrequency == AppUtils.CHANGE_START || Settings.ChangeFrequency == AppUtils.CHANGE_TIME) {
 				// For periodic change, it should change once at startup in any case
 				core.ChangeWallpaper();
-			} else if (Settings.ChangeFrequency == 2) {
+			} else if (Settings.ChangeFrequency == AppUtils.CHANGE_DAY) {
 				// Change at regular day-intervals
 				PollChangeDay();
 			}
@@ -140,12 +140,12 @@ namespace AnyWallpaper
 		// Changing timer frequency
 		private void UpdateTimers()
 		{
-			timerChanger.Enabled = Settings.ChangeFrequency == 1;
+			timerChanger.Enabled = Settings.ChangeFrequency == AppUtils.CHANGE_TIME;
 			// Interval in milliseconds from the hour and minute options, e.g. 1 h 30 min gives (60
 			// + 30) * 60 * 1000 = 5,400,000. A Windows Forms timer rejects an interval below 1, so
 			// hour and minute must not both be zero.
 			timerChanger.Interval = (Settings.IntervalHour * 60 + Settings.IntervalMinute) * 60 * 1000;
-			timerPoll.Enabled = Settings.ChangeFrequency == 2;
+			timerPoll.Enabled = Settings.ChangeFrequency == AppUtils.CHANGE_DAY;
 		}
 		
 		// Things that can be done only at run-time
@@ -409,12 +409,12 @@ namespace AnyWallpaper
 			CommUtils.OpenWebPage(AppUtils.EMAIL_URL);
 		}
 
-		// Restore the main window on message 37269. Intercepting the WM_QUERYENDSESSION message
+		// Restore the main window on SingleApp.WM_RESTORE_APP. Intercepting the WM_QUERYENDSESSION message
 		// lets the settings be saved before the session ends.
 		protected override void WndProc( ref Message m )
 		{
 			uint msg = (uint) m.Msg;
-			if (msg == 37269) {
+			if (msg == SingleApp.WM_RESTORE_APP) {
 				Restore();
 			} else if (msg == WinApi.WM_QUERYENDSESSION) {
 				// Setting shutdown here lets the FormClosing that follows during session end close

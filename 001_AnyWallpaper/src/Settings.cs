@@ -101,12 +101,12 @@ namespace AnyWallpaper {
 			data.AutoRun = true;
 			data.FirstRun = true;
 			data.FirstMinimize = true;
-			data.ChangeFrequency = 1;
+			data.ChangeFrequency = AppUtils.CHANGE_TIME;
 			data.IntervalDay = 1;
 			data.IntervalHour = 0;
 			data.IntervalMinute = 15;
 			data.ChangeSequential = true;
-			data.Position = 0;
+			data.Position = AppUtils.POS_AUTO;
 			// Oldest possible day, so a daily change is due on first comparison.
 			data.LastChangeDay = DateTime.MinValue.Date;
 			data.LastWallpaper = "";
