@@ -3,9 +3,9 @@
 set -e
 cd "$(dirname "$0")"
 source stubs/env.sh
-EXE=001_AnyWallpaper/bin/Debug/net48/AnyWallpaper.exe
-if [ ! -f "$EXE" ] || [ -n "$(find 001_AnyWallpaper 002_AnyUtilsLib -newer "$EXE" -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -1)" ]; then
-	dotnet build 001_AnyWallpaper/AnyWallpaper.csproj
+EXE=AnyWallpaper/bin/Debug/net48/AnyWallpaper.exe
+if [ ! -f "$EXE" ] || [ -n "$(find AnyWallpaper AnyUtilsLib -newer "$EXE" -type f -not -path '*/bin/*' -not -path '*/obj/*' | head -1)" ]; then
+	dotnet build AnyWallpaper/AnyWallpaper.csproj
 fi
 PORT=${UPDATE_PORT:-8765}
 python3 stubs/update_server.py "$PORT" &
